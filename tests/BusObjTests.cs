@@ -3,6 +3,7 @@ namespace Tests
 	using BusObj;
 	using System;
 	using System.Collections.Generic;
+	using System.Globalization;
 	using Xunit;
 
 	public class BusObjTests
@@ -15,6 +16,22 @@ namespace Tests
 
 			Assert.Equal(new[] { 200.0, 100.0, 5.0 }, new[] { ne.X, ne.Y, ne.Z });
 			Assert.Equal(new[] { 100.0, 200.0, 5.0 }, new[] { xy.X, xy.Y, xy.Z });
+		}
+
+		[Fact]
+		public void ReadsDecimalPointUnderCommaCulture()
+		{
+			CultureInfo before = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(50.5, Point.PointFromNorthingEasting("100 200 50.5").Elevation);
+				Assert.Equal(0.25, Point.PointFromXY("0.25 1 2").X);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = before;
+			}
 		}
 
 		[Fact]

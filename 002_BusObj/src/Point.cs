@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace BusObj
@@ -37,9 +38,9 @@ namespace BusObj
             {
                 Match match = regex.Match(input);
                 // Group 1 goes to Northing (slot 1), so "100 200 5" gives Y=100, X=200, Z=5.
-                point.Northing = double.Parse(match.Groups[1].Value);
-                point.Easting = double.Parse(match.Groups[2].Value);
-                point.Elevation = double.Parse(match.Groups[3].Value);
+                point.Northing = double.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture);
+                point.Easting = double.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture);
+                point.Elevation = double.Parse(match.Groups[3].Value, CultureInfo.InvariantCulture);
                 return point;
             }
             else
@@ -58,9 +59,9 @@ namespace BusObj
                 Match match = regex.Match(input);
                 // Same pattern as the northing reader, but group 1 goes to slot 0, so "100 200 5"
                 // gives X=100, Y=200, Z=5.
-                point.X = double.Parse(match.Groups[1].Value);
-                point.Y = double.Parse(match.Groups[2].Value);
-                point.Z = double.Parse(match.Groups[3].Value);
+                point.X = double.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture);
+                point.Y = double.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture);
+                point.Z = double.Parse(match.Groups[3].Value, CultureInfo.InvariantCulture);
                 return point;
             }
             else
