@@ -12,11 +12,11 @@ namespace BusLogic
 		public static List<Surface> ParseXML(XmlDocument doc)
 		{		
 
-			XmlNodeList surfaceListNode = doc.GetElementsByTagName("Surface");
+			XmlNodeList surfaceNodeList = doc.GetElementsByTagName("Surface");
 
 			List<Surface> surfaceList = new List<Surface>();
 
-			foreach (XmlNode surfaceNode in surfaceListNode)
+			foreach (XmlNode surfaceNode in surfaceNodeList)
 			{
 				Surface surface = new Surface();
 
@@ -27,8 +27,8 @@ namespace BusLogic
 
 				surface.Name = surfaceNode.Attributes["name"].Value; 
 
-				XmlNodeList surfaceDefinitionNode = surfaceDoc.GetElementsByTagName("Definition");
-				surface.Type = surfaceDefinitionNode[0].Attributes["surfType"].Value;
+				XmlNodeList definitionNodeList = surfaceDoc.GetElementsByTagName("Definition");
+				surface.Type = definitionNodeList[0].Attributes["surfType"].Value;
 
 				if (surface.Type != "TIN")
 				{
