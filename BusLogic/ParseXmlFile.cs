@@ -66,14 +66,10 @@ namespace BusLogic
 			foreach (XmlNode face in faceNodeList)
 			{
 
-				int? i = null;
-
 				if (face.Attributes["i"] != null)
 				{
-					i = int.Parse(face.Attributes["i"].Value);
-
 					// A face with i equal to 1 is hidden and is left out of the triangles.
-					if (i.Value == 1)
+					if (int.Parse(face.Attributes["i"].Value) == 1)
 					{
 						continue;
 					}
@@ -86,9 +82,9 @@ namespace BusLogic
 					Match m = faceRx.Match(faceValue);
 					List<Point> points = new List<Point>();
 
-					for (int i1 = 1; i1 < m.Groups.Count; i1++)
+					for (int i = 1; i < m.Groups.Count; i++)
 					{
-						var pointNumber = int.Parse(m.Groups[i1].Value);
+						var pointNumber = int.Parse(m.Groups[i].Value);
 						// Throws if a face names a point number not loaded above.
 						points.Add(surface.Points[pointNumber]);
 					}
